@@ -1,0 +1,96 @@
+using UnityEngine;
+using System.Collections;
+/// <summary>
+/// Moves this object along the waypoints once startGameNow is set, at speed 50 at first and then at
+/// a random speed picked each second.
+/// </summary>
+public class movebetween : MonoBehaviour
+{
+    public Transform[] waypoints;
+    public float waypointRadius = 1;
+    public bool loop;
+    private Vector3 currentHeading;
+    private Vector3 targetHeading;
+    private int targetwaypoint;
+    private Transform _transform;
+    float speed = 5;
+    GameObject opp1, opp2, opp3, opp4;
+    public float minspeed, maxspeed;
+    int count;
+    // Use this for initialization
+    void Start()
+    {
+        if (opp1 != null || opp2 != null || opp3 != null || opp4 != null)
+        {
+            opp1 = GameObject.Find("Opponents1");
+            opp2 = GameObject.Find("Opponents2");
+            opp3 = GameObject.Find("Opponents3");
+            opp4 = GameObject.Find("Opponents4");
+        }
+        _transform = transform;
+        targetwaypoint = 0;
+        count = 0;
+        StartCoroutine(waitforawhile());
+    }
+    /// <summary>
+    /// The delay counts from Start, not from startGameNow. The 5 s wait plus the 1 s first-invoke
+    /// delay keeps speed 50 for about 6 s.
+    /// </summary>
+    IEnumerator waitforawhile()
+    {
+        speed = 50;
+        yield return new WaitForSeconds(5);
+        InvokeRepeating("Changespeed", 1, 1);
+    }
+    void Changespeed()
+    {
+        // A new value from minspeed to maxspeed each second.
+        speed = Random.Range(minspeed, maxspeed);
+    }
+    // Update is called once per frame
+    void FixedUpdate()
+    {
+        if (AeroplaneUserControl.startGameNow)
+        {
+            // Waypoints must be non-empty or the indexing throws. Reaching within waypointRadius
+            // counts as arrival.
+            if (Vector3.Distance(_transform.position, this.waypoints[targetwaypoint].position) <= this.waypointRadius)
+            {
+                targetwaypoint++;
+                if (targetwaypoint >= this.waypoints.Length)
+                {
+                    targetwaypoint = 0;
+                    // Without loop, the script disables itself after the last waypoint, leaving
+                    // the object within that waypoint's radius.
+                    if (!loop)
+                    {
+                        this.enabled = false;
+                    }
+                }
+            }
+
+            // MoveTowards never overshoots the target, however large speed gets.
+            _transform.position = Vector3.MoveTowards(_transform.position, this.waypoints[targetwaypoint].position, Time.deltaTime * speed);
+        }
+    }
+    public void OnDrawGizmos()
+    {
+        if (this.waypoints == null)
+        {
+            // Null waypoints draw nothing. An empty array draws nothing through the loop either.
+            return;
+        }
+        for (int i = 0; i < this.waypoints.Length; i++)
+        {
+            Gizmos.color = new Color(0.9F, 0F, 0F, 0.3F);
+            Gizmos.DrawSphere(this.waypoints[i].position, this.waypointRadius);
+            Gizmos.color = Color.red;
+            Vector3 a = this.waypoints[i].position;
+            if (i > 0)
+            {
+                Vector3 b = this.waypoints[i - 1].position;
+                Gizmos.DrawLine(b, a);
+            }
+        }
+    }
+}
