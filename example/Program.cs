@@ -77,7 +77,8 @@ public static class Program
 	static void Show(string name)
 	{
 		GameObject go = Found(name);
-		string text = name + " at " + go.transform.position + (go.activeInHierarchy ? " active" : " inactive");
+		string text = name + " at " + go.transform.position + " rotation " + go.transform.rotation
+			+ (go.activeInHierarchy ? " active" : " inactive");
 		if (go.guiTexture != null)
 			text += " | GUITexture " + (go.guiTexture.enabled ? "enabled " : "disabled ") + (go.guiTexture.texture ? go.guiTexture.texture.name : "none")
 				+ " alpha " + go.guiTexture.color.a.ToString("F2") + " screen " + go.guiTexture.GetScreenRect();

@@ -47,7 +47,7 @@ public class FlightMove : MonoBehaviour {
         }
         else if (vertical < 0.0f)
         {
-            if(transform.rotation.x > -0.5)
+            if(transform.rotation.x < 0.5)
             {
                 transform.Rotate(0.2f, 0, 0);
             }
@@ -80,10 +80,10 @@ public class FlightMove : MonoBehaviour {
         {
             if(transform.rotation.y > 0.5)
             {
-                transform.Rotate(-0.7f, 1.5f, 0);
+                transform.Rotate(-0.7f, -1.5f, 0);
             }else
             {
-                transform.Rotate(0, 1.5f, 0.7f);
+                transform.Rotate(0, -1.5f, -0.7f);
             }
         }
 

@@ -29,6 +29,7 @@ public class LevelFail : MonoBehaviour {
 		if(waterCollider.gameObject.tag=="WaterEffect")
 		{
             levelFailBool = true;
+			StartCoroutine(wait());
 			GameObject failObj =(GameObject)Instantiate(partical_Obj,transform.position,Quaternion.identity);
 		}
 		// A blast sets forcrashadd only if nothing has failed the level yet, so a blast after
@@ -39,6 +40,7 @@ public class LevelFail : MonoBehaviour {
 			{
 				forcrashadd = true;
 				levelFailBool=true;
+				StartCoroutine(wait());
 			}
 			GameObject failObj =(GameObject)Instantiate(partical_Exp,transform.position,Quaternion.identity);
 		}
