@@ -14,8 +14,8 @@ public static class Scenes
 	{
 		new GameObject("gameConfigs").AddComponent<gameConfigs>();
 		Host.Register("MenuPage", Menu);
-		Host.Register("Loading", () => Background("MenuBg", null).AddComponent<Loading>());
-		Host.Register("GameLoadingtest", () => Background("MenuBg", null).AddComponent<GameLoadingtest>());
+		Host.Register("Loading", () => Tex("MenuBg", null, 0, 0).AddComponent<Loading>());
+		Host.Register("GameLoadingtest", () => Tex("MenuBg", null, 0, 0).AddComponent<GameLoadingtest>());
 		for (int n = 1; n <= 12; n++)
 		{
 			int level = n;
@@ -153,7 +153,7 @@ public static class Scenes
 	/// <summary>The race: the player and four opponents fly along z to the finish at z 2000.</summary>
 	static void Level(int n)
 	{
-		foreach (string digit in new[] { "one", "two", "three", "go" }) Tex(digit, null, -1, 0.5f, 128, 128, 5);
+		foreach (string digit in new[] { "one", "two", "three", "go" }) Tex(digit, null, -1, 0.5f, 128, 96, 5);
 
 		GameObject player = Obj("Player", null, 0, 20);
 		player.AddComponent<FlightMove>();
@@ -274,7 +274,7 @@ public static class Scenes
 		player.tag = "Player";
 		player.AddComponent<Platformer2DUserControl>();
 		player.AddComponent<Collider2D>().size = new Vector2(1, 2);
-		GameObject restarter = Obj("Restarter", null, 10, 0);
+		GameObject restarter = Obj("Restarter", null, 20, 0);
 		restarter.AddComponent<Restarter>();
 		restarter.AddComponent<Collider2D>().size = new Vector2(1, 10);
 	}

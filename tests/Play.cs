@@ -9,12 +9,16 @@ static class Play
 {
 	static StringWriter output;
 
-	/// <summary>A fresh engine with the example's scenes, the saved values given, and the scene loaded.</summary>
+	/// <summary>A fresh run: the engine, the scripts' static state, the saved values given, and the scene.</summary>
 	public static void Start(string scene, params object[] prefs)
 	{
 		Host.Reset();
 		output = new StringWriter();
 		System.Console.SetOut(output);
+		AeroplaneUserControl.startGameNow = false;
+		mute.mute1 = muteplayareya.mute1 = LevelFail.forcrashadd = false;
+		MenuPage.UnlockAllPlanes = new[] { true, false, false, false, false };
+		MenuPage.currentLevel = scene.StartsWith("level") ? int.Parse(scene.Substring(5)) : 1;
 		Scenes.Boot();
 		for (int i = 0; i < prefs.Length; i += 2)
 		{
@@ -30,9 +34,21 @@ static class Play
 		Host.Click(GameObject.Find(name).guiTexture.GetScreenRect().center);
 	}
 
-	public static GameObject Object(string name) { return Host.Named(name); }
+	/// <summary>Clicks each name in turn, waiting the seconds given after each.</summary>
+	public static void Clicks(float seconds, params string[] names)
+	{
+		foreach (string name in names)
+		{
+			Click(name);
+			Host.Wait(seconds);
+		}
+	}
 
-	/// <summary>What was printed since the scene started, and clears it.</summary>
+	public static GameObject Object(string name) { return Host.Named(name); }
+	public static Vector3 At(string name) { return Host.Named(name).transform.position; }
+	public static bool Active(string name) { return Host.Named(name).activeInHierarchy; }
+
+	/// <summary>What was printed since the last call.</summary>
 	public static string Printed()
 	{
 		string text = output.ToString();

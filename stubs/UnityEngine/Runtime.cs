@@ -2,7 +2,6 @@
 // the log, and the GUI and gizmo calls, which draw nothing and print themselves in a draw pass.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace UnityEngine
 {
@@ -42,8 +41,8 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width { get { return 1280; } }
-        public static int height { get { return 720; } }
+        public static int width { get; internal set; } = 1280;
+        public static int height { get; internal set; } = 720;
     }
 
     public static class Application
