@@ -26,7 +26,7 @@ namespace UnityEngine
             copy.transform.position = position;
             copy.transform.rotation = rotation;
             foreach (Component c in source.components)
-                if (!(c is Transform)) copy.Attach(c.CopyTo(copy));
+                if (!(c is Transform)) copy.Attach(c.Copy());
             return copy;
         }
 
@@ -118,10 +118,12 @@ namespace UnityEngine
         public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
         public T[] GetComponentsInChildren<T>() where T : Component { return gameObject.GetComponentsInChildren<T>(); }
 
-        internal Component CopyTo(GameObject owner)
+        /// <summary>A copy of this component, to be attached to another object; a behaviour starts anew.</summary>
+        internal Component Copy()
         {
             Component c = (Component)MemberwiseClone();
-            c.gameObject = owner;
+            MonoBehaviour b = c as MonoBehaviour;
+            if (b != null) b.started = false;
             return c;
         }
     }
@@ -236,7 +238,7 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public bool useGravity = true;
-        public Vector3 velocity;
+        internal Vector3 velocity;
         internal Vector3 force;
 
         public void AddRelativeForce(Vector3 relativeForce) { force = force + transform.rotation * relativeForce; }
