@@ -95,9 +95,8 @@ public static class Program
 		Type type = game.GetType(path.Substring(0, dot)) ?? game.GetType("UnityEngine." + path.Substring(0, dot));
 		if (type == null) throw new ArgumentException("no class " + path.Substring(0, dot));
 		MemberInfo member = type.GetMember(path.Substring(dot + 1), BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).FirstOrDefault();
-		object value = member is FieldInfo ? ((FieldInfo)member).GetValue(null)
-			: member is PropertyInfo ? ((PropertyInfo)member).GetValue(null) : null;
 		if (member == null) throw new ArgumentException("no static member " + path);
+		object value = member is FieldInfo ? ((FieldInfo)member).GetValue(null) : ((PropertyInfo)member).GetValue(null);
 		Array array = value as Array;
 		Console.WriteLine(path + " = " + (array != null ? string.Join(", ", array.Cast<object>()) : value));
 	}

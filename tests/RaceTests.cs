@@ -24,7 +24,6 @@ public class RaceTests
 		Host.Wait(5.5f);
 		Assert.Equal(5, EndPoint.heroRank);
 		Assert.Equal("5", Play.Object("Rank").guiText.text);
-		Play.At("Player");
 		Play.Object("Player").transform.position = new Vector3(0, 20, 1000);
 		Host.Frame();
 		Assert.Equal(1, EndPoint.heroRank);
