@@ -227,10 +227,11 @@ public static class Scenes
 		if (n == 1) Tex("CloseHelp", Tex("Levelhelp", root, 0.5f, 0.5f, 600, 300, 30).transform, 0.35f, 0.2f, 80, 80, 31);
 	}
 
-	/// <summary>A plane high on a glide path down through w1 to w4, each facing from the point before.</summary>
+	/// <summary>A plane on a glide path down through w1 to w4, each facing from the point before;
+	/// it sits below take-off height, so FlightMove leaves it still and the path alone moves it.</summary>
 	static void Landing()
 	{
-		GameObject plane = Obj("Plane", null, 0, 250, -200);
+		GameObject plane = Obj("Plane", null, 0, 150, -50);
 		plane.AddComponent<FlightMove>();
 		waypoints path = plane.AddComponent<waypoints>();
 		path.waypoints1 = new Transform[4];
@@ -238,7 +239,7 @@ public static class Scenes
 		Vector3 last = plane.transform.position;
 		for (int i = 1; i <= 4; i++)
 		{
-			Transform w = Obj("w" + i, null, 0, 300 - 50 * i, 500 * (i - 1)).transform;
+			Transform w = Obj("w" + i, null, 0, 160 - 30 * i, 100 * (i - 1)).transform;
 			Vector3 d = w.position - last;
 			w.rotation = Quaternion.Euler((float)(Math.Atan2(-d.y, d.z) * 180 / Math.PI), 0, 0);
 			last = w.position;
@@ -260,12 +261,12 @@ public static class Scenes
 		Markers(root, -3, "pagedowndownposs");
 		Markers(root, 0, "pageupmainposs", "pagedownmainposs");
 		Tex("PausePageBtn", root, 0.95f, 0.92f, 80, 80, 20);
-		Tex("RetryBtn", root, 0.85f, 0.92f, 80, 80, 20);
 		pause.pauseup = Obj("PauseUp", root, 0, 3);
 		Tex("PauseTitle", pause.pauseup.transform, 0.5f, 0.65f, 300, 80, 10);
 		Tex("CloseBtn", pause.pauseup.transform, 0.77f, 0.79f, 80, 80, 25);
 		pause.pausedown = Obj("PauseDown", root, 0, -3);
 		Tex("HomeBtn", pause.pausedown.transform, 0.3f, 0.23f, 160, 80, 25);
+		Tex("RetryBtn", pause.pausedown.transform, 0.65f, 0.42f, 160, 80, 25);
 	}
 
 	static void Platformer()

@@ -74,11 +74,12 @@ public class FlightTests
 		Assert.False(plane.rigidbody.useGravity);
 		Assert.InRange(plane.localEulerAngles.x, 330, 359);
 		Assert.InRange(plane.localEulerAngles.y, 40, 70);
+		Assert.Equal(0, Play.Object("WheelRR").GetComponent<WheelCollider>().motorTorque);
 		Play.Printed();
 		Host.Draw();
 		string drawn = Play.Printed();
 		Assert.Contains("\"" + plane.position.y + "\" size 20", drawn);
-		Assert.Contains("\"CurrentSpeed0\"", drawn);
+		Assert.Contains("\"CurrentSpeed" + plane.rigidbody.velocity.magnitude + "\"", drawn);
 	}
 
 	[Fact]
@@ -119,19 +120,20 @@ public class FlightTests
 	}
 
 	[Fact]
-	public void LandingPathTakesEachHeadingAndLandsOnW4()
+	public void LandingPathStartsAfterTenSecondsTakesEachHeadingAndLandsOnW4()
 	{
 		Play.Start("Landing");
-		Host.Wait(1.5f);
-		Assert.False(waypoints.cam8);
-		Host.Wait(1);
 		Transform plane = Play.Object("Plane").transform;
+		Vector3 start = plane.position;
+		Host.Wait(9.9f);
+		Assert.Equal(start, plane.position);
+		Assert.False(waypoints.cam8);
+		Host.Wait(2);
 		Assert.True(waypoints.cam8);
 		Assert.Equal(Play.Object("w2").transform.rotation, plane.rotation);
 		Assert.False(waypoints.islanded);
-		plane.GetComponent<FlightMove>().enabled = false;
-		plane.position = Play.At("w4");
-		Host.Frame();
+		Host.Wait(9);
+		Assert.Equal(Play.At("w4"), plane.position);
 		Assert.True(waypoints.islanded);
 		Assert.Contains("speed decrease", Play.Printed());
 	}

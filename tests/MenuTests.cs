@@ -22,6 +22,13 @@ public class MenuTests
 		Play.Clicks(0.1f, "LevelBackBtn");
 		Assert.Contains("Loaded scene MenuPage", Play.Printed());
 		Assert.Equal(-3, Play.At("TapToRace").x);
+		MenuPage.fromlvlcompage = true;
+		Host.Load("MenuPage");
+		Host.Wait(2);
+		Assert.Equal(0, Play.At("Levels").y);
+		Play.Clicks(2.5f, "LevelBackBtn");
+		Assert.Equal(-3, Play.At("Levels").y);
+		Assert.Equal(0.5f, Play.At("TapToRace").x);
 	}
 
 	[Fact]

@@ -22,17 +22,20 @@ public class PauseTests
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(1, AudioListener.volume);
 		Assert.False(muteplayareya.mute1 || Shown("PRetryBtn"));
+		Play.Clicks(0.05f, "PausePageBtn", "CloseBtn");
+		Host.Wait(0.2f);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
 	public void PauseUnmutesOnlyWhatItMuted()
 	{
 		Play.Start("level2");
-		mute.mute1 = true;
+		muteplayareya.mute1 = true;
 		AudioListener.volume = 0;
 		Play.Clicks(0.2f, "PausePageBtn", "CloseBtn");
 		Assert.Equal(0, AudioListener.volume);
-		Assert.False(muteplayareya.mute1);
+		Assert.True(muteplayareya.mute1);
 	}
 
 	[Fact]
@@ -56,8 +59,9 @@ public class PauseTests
 	public void HiddenPauseButtonsIgnoreClicks()
 	{
 		Play.Start("level2");
-		Play.Clicks(0.2f, "PRetryBtn", "PHomeBtn");
+		Play.Clicks(0.2f, "PRetryBtn", "PHomeBtn", "MoreGames");
 		Assert.Equal("level2", Application.loadedLevelName);
+		Assert.DoesNotContain("more games", Play.Printed());
 	}
 
 	[Fact]
@@ -86,12 +90,14 @@ public class PauseTests
 		Assert.Equal(0, Play.At("PauseDown").y, 2);
 		Assert.True(mute.mute1);
 		Assert.Equal(0, AudioListener.volume);
-		Play.Clicks(1.1f, "RetryBtn", "CloseBtn");
-		Assert.Equal("LegacyLevel", Application.loadedLevelName);
+		Play.Clicks(1.1f, "CloseBtn");
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(1, AudioListener.volume);
 		Assert.Equal(3, Play.At("PauseUp").y);
 		Assert.Equal(-3, Play.At("PauseDown").y);
+		Play.Clicks(0.5f, "PausePageBtn", "CloseBtn");
+		Host.Wait(1);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
@@ -99,8 +105,10 @@ public class PauseTests
 	{
 		Play.Start("LegacyLevel");
 		MenuPage.currentLevel = 4;
+		Play.Clicks(1.2f, "PausePageBtn");
 		Play.Clicks(0.1f, "RetryBtn");
 		Assert.Equal("level4", Application.loadedLevelName);
+		Assert.Equal(1, AudioListener.volume);
 		Play.Start("LegacyLevel");
 		Play.Clicks(1.2f, "PausePageBtn");
 		Play.Click("HomeBtn");
@@ -123,6 +131,11 @@ public class PauseTests
 		Assert.False(mute.mute1);
 		Assert.Equal(1, AudioListener.volume);
 		Assert.Equal(1, Play.Object("SoundBtn").guiTexture.color.a);
+		Play.Clicks(1, "SoundBtn");
+		Host.Load("level2");
+		Host.Frame();
+		Assert.True(muteplayareya.mute1);
+		Assert.Equal("mute", Play.Object("PSoundBtn").guiTexture.texture.name);
 	}
 
 	[Fact]

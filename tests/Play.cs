@@ -16,7 +16,7 @@ static class Play
 		output = new StringWriter();
 		System.Console.SetOut(output);
 		AeroplaneUserControl.startGameNow = false;
-		mute.mute1 = muteplayareya.mute1 = LevelFail.forcrashadd = false;
+		mute.mute1 = muteplayareya.mute1 = LevelFail.forcrashadd = MenuPage.fromlvlcompage = false;
 		MenuPage.UnlockAllPlanes = new[] { true, false, false, false, false };
 		MenuPage.currentLevel = scene.StartsWith("level") ? int.Parse(scene.Substring(5)) : 1;
 		Scenes.Boot();

@@ -33,6 +33,8 @@ public class FlightMove_old : MonoBehaviour {
 			isFlightTakeOff = false;
 		
 		currentAltitude = transform.position.y; //convenient variable for altitude getter
+		currentSpeed = rigidbody.velocity.magnitude;
+		wheelFL.motorTorque = wheelRR.motorTorque = wheelRL.motorTorque = 0; //the wheels drive only while taxiing below
 		if(isFlightTakeOff){ //if take off true
 			//Take off true and button Horizontal pressed (taxi the plane on the rail)
 			if(Input.GetButton("Horizontal")){  //check taxi button presss		

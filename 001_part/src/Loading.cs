@@ -44,10 +44,12 @@ public class Loading : MonoBehaviour {
         {
             min++;
         }
-        // A progress of 1 means the level is fully streamed; wait a second, then open it.
+        // A progress of 1 means the level is fully streamed; wait a second, then open it. Update
+        // stops there, so the wait starts once; the coroutine runs on.
         if (Application.GetStreamProgressForLevel(levelName) == 1)
         {
             StartCoroutine(wait());
+            enabled = false;
         }
     }
     IEnumerator wait()

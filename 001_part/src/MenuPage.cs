@@ -384,6 +384,7 @@ public class MenuPage : MonoBehaviour
 		// animates in.
 		if(fromlvlcompage)
 		{
+			fromlvlcompage=false;
 			ugactive=true;
 			selectLevelInAnimation();
 		}

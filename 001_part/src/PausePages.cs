@@ -152,14 +152,14 @@ public class PausePages : MonoBehaviour {
     void ButtonsFuntionality(Vector2 position) {
         // Looked up on every click; nothing happens if no object named MoreGames exists.
         if (GameObject.Find("MoreGames")) {
-            if (GameObject.Find("MoreGames").guiTexture.GetScreenRect().Contains(position)) {
+            if (GameObject.Find("MoreGames").guiTexture.GetScreenRect().Contains(position) && (GameObject.Find("MoreGames").guiTexture.enabled)) {
                 gameConfigs.moreGames();
             }
         }
         if (pausePageBtn.guiTexture.GetScreenRect().Contains(position) && !lvlhelp && (pausePageBtn.guiTexture.enabled) ) {
             // forpause records that this script did the muting, so resuming only unmutes sound it
             // muted itself.
-            if (!mute.mute1) {
+            if (!muteplayareya.mute1) {
                 forpause = true;
                 muteplayareya.mute1 = true;
                 AudioListener.volume = 0f;
@@ -167,8 +167,8 @@ public class PausePages : MonoBehaviour {
 
             EnableIT();
             
-            // Time stops 0.1 s later. WaitForSeconds runs on scaled time, so the delay only
-            // elapses while timeScale is nonzero.
+            // Time stops 0.1 s later, unless Close comes first. WaitForSeconds runs on scaled time,
+            // so the delay only elapses while timeScale is nonzero.
             StartCoroutine("forpauses");
         }
         // Retry clears the level's coins and score and goes through the Loading scene, e.g. level
@@ -202,6 +202,7 @@ public class PausePages : MonoBehaviour {
         if (closeBtn.guiTexture.GetScreenRect().Contains(position) && (closeBtn.guiTexture.enabled)) {
 
             DisableIt();
+            StopCoroutine("forpauses");
 
             if (forpause) {
                 forpause = false;

@@ -76,7 +76,7 @@ public class PausePages_old : MonoBehaviour
             iTween.MoveTo(pausedown.gameObject, iTween.Hash("y", downmainposs.transform.position.y, "time", 1, "delay", 0.01, "easetype", "easeOutExpo")); 
             StartCoroutine("forpauses");
         }
-		if (retryBtn.guiTexture.GetScreenRect ().Contains (position) && !lvlhelp) {
+		if (retryBtn.guiTexture.GetScreenRect ().Contains (position) && lvlhelp) {
 			print ("retry button.......");
 			if (forpause) {
 				forpause = false;
@@ -105,6 +105,7 @@ public class PausePages_old : MonoBehaviour
         if (closeBtn.guiTexture.GetScreenRect().Contains(position))
         {
             lvlhelp = false;
+            StopCoroutine("forpauses");
             iTween.MoveTo(pauseup.gameObject, iTween.Hash("y", ppageupupposs.transform.position.y, "time", 1, "delay", 0.01, "easetype", "easeOutExpo"));
             iTween.MoveTo(pausedown.gameObject, iTween.Hash("y", downdownposs.transform.position.y, "time", 1, "delay", 0.01, "easetype", "easeOutExpo"));
             if (forpause)

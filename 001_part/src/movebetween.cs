@@ -65,6 +65,7 @@ public class movebetween : MonoBehaviour
                     if (!loop)
                     {
                         this.enabled = false;
+                        return;
                     }
                 }
             }

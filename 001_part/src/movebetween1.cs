@@ -62,6 +62,7 @@ public class movebetween1 : MonoBehaviour
                     if (!loop)
                     {
                         this.enabled = false;
+                        return;
                     }
                 }
             }

@@ -46,6 +46,7 @@ public class movebetween2 : MonoBehaviour
                     if (!loop)
                     {
                         this.enabled = false;
+                        return;
                     }
                 }
             }

@@ -45,6 +45,7 @@ public class movebetween3 : MonoBehaviour
                     if (!loop)
                     {
                         this.enabled = false;
+                        return;
                     }
                 }
             }

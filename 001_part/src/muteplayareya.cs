@@ -3,7 +3,8 @@ using UnityEngine;
 public class muteplayareya : MonoBehaviour {
 
 	/// <summary>
-	/// Separate from mute.mute1; both write the same AudioListener.volume.
+	/// Separate from mute.mute1; both write the same AudioListener.volume, which Start reads back so
+	/// that a mute set on the settings page holds in play.
 	/// </summary>
 	public static bool mute1 = false;
 	public Texture2D muteTex;
@@ -12,6 +13,7 @@ public class muteplayareya : MonoBehaviour {
 	void Start ()
 	{
 		print("setting page.......");
+		mute1 = AudioListener.volume == 0;
 	}
 	
 	void OnMouseDown()

@@ -34,6 +34,7 @@ public class waypoints : MonoBehaviour {
         camerachange = false;
         cam8 = false;
         tyrestraight = false;
+        StartCoroutine(wait());
     }
 
     // Update is called once per frame
@@ -80,6 +81,10 @@ public class waypoints : MonoBehaviour {
     IEnumerator wait()
     {
         yield return new WaitForSeconds(10.0f);
-        _transform.position = Vector3.MoveTowards(_transform.position, waypoints1[targetwaypoint].position, Time.deltaTime * speed);
+        while (true)
+        {
+            _transform.position = Vector3.MoveTowards(_transform.position, waypoints1[targetwaypoint].position, Time.deltaTime * speed);
+            yield return null;
+        }
     }
 }

@@ -186,8 +186,11 @@ namespace UnityEngine
         public void StartCoroutine(string methodName)
         {
             MethodInfo m = Host.Method(GetType(), methodName);
-            Host.StartCoroutine(this, (IEnumerator)m.Invoke(this, null));
+            Host.StartCoroutine(this, (IEnumerator)m.Invoke(this, null), methodName);
         }
+
+        /// <summary>Ends every coroutine of this behaviour started by that method name.</summary>
+        public void StopCoroutine(string methodName) { Host.StopCoroutine(this, methodName); }
 
         public void Invoke(string methodName, float time) { Host.Schedule(this, methodName, time, -1); }
         public void InvokeRepeating(string methodName, float time, float repeatRate)
@@ -238,7 +241,7 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public bool useGravity = true;
-        internal Vector3 velocity;
+        public Vector3 velocity;
         internal Vector3 force;
 
         public void AddRelativeForce(Vector3 relativeForce) { force = force + transform.rotation * relativeForce; }
