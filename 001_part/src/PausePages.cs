@@ -152,7 +152,7 @@ public class PausePages : MonoBehaviour {
     void ButtonsFuntionality(Vector2 position) {
         // Looked up on every click; nothing happens if no object named MoreGames exists.
         if (GameObject.Find("MoreGames")) {
-            if (GameObject.Find("MoreGames").guiTexture.GetScreenRect().Contains(position) && (GameObject.Find("MoreGames").guiTexture.enabled)) {
+            if (GameObject.Find("MoreGames").guiTexture.GetScreenRect().Contains(position) && (moreGamesBtn.guiTexture.enabled)) {
                 gameConfigs.moreGames();
             }
         }
