@@ -60,8 +60,7 @@ public class FlightMove_old : MonoBehaviour {
 				// Gravity stays off after the first climb input, because nothing turns it back on.
 				rigidbody.useGravity = false; //disable gravity
 				onceResetVel = true;
-				Vector3 currentPositionClone = transform.position;//take position of plane before it moves
-				currentPos = currentPositionClone;
+				currentPos = transform.position;//take position of plane before it moves
 				float transitionTime = 0.2f; //default transition time if plane is below 220 (reaches a level, just keeps going)
 				//when plane goes up above 220 increase transition from current position to next position
 				if(currentAltitude > 220) //increase transition time to reach 90 degree to plane

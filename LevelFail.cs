@@ -30,7 +30,7 @@ public class LevelFail : MonoBehaviour {
 		{
             levelFailBool = true;
 			StartCoroutine(wait());
-			GameObject failObj =(GameObject)Instantiate(partical_Obj,transform.position,Quaternion.identity);
+			Instantiate(partical_Obj,transform.position,Quaternion.identity);
 		}
 		// A blast sets forcrashadd only if nothing has failed the level yet, so a blast after
 		// water leaves it unset.
@@ -42,7 +42,7 @@ public class LevelFail : MonoBehaviour {
 				levelFailBool=true;
 				StartCoroutine(wait());
 			}
-			GameObject failObj =(GameObject)Instantiate(partical_Exp,transform.position,Quaternion.identity);
+			Instantiate(partical_Exp,transform.position,Quaternion.identity);
 		}
 	}
 

@@ -9,17 +9,17 @@ public class guiControl : MonoBehaviour {
 	/// </summary>
 	public static void xfun(float buttonwidth,float buttonheight)
     {
-        xval = (float)buttonwidth / buttonheight;
+        xval = buttonwidth / buttonheight;
     }
 
     public static void xdashfun(float buttonwidth,float pageres,float minscreen)
     {
-        xdashval = ((float)buttonwidth * minscreen) / pageres;
+        xdashval = (buttonwidth * minscreen) / pageres;
     }
 
     public static void ydashfun(float minscreen,float xdashval)
     {
-        ydashval = (float)minscreen/ xdashval;
+        ydashval = minscreen/ xdashval;
     }
 
     public static void zfun()
