@@ -49,19 +49,19 @@ public class EndPoint : MonoBehaviour {
 	/// </summary>
 	public void  run123AnimNowFun () {
 		one = GameObject.Find("one").guiTexture;
-		guiControl.buttoncalculations(one.gameObject.guiTexture.pixelInset.width, one.gameObject.guiTexture.pixelInset.height, 1280, 480);
+		guiControl.buttoncalculations(one.pixelInset.width, one.pixelInset.height, 1280, 480);
 		one.pixelInset = new Rect(0, 0, Screen.width / guiControl.ydashval, Screen.width / guiControl.zval);
 		
 		two = GameObject.Find("two").guiTexture;
-		guiControl.buttoncalculations(two.gameObject.guiTexture.pixelInset.width, two.gameObject.guiTexture.pixelInset.height, 1280, 480);
+		guiControl.buttoncalculations(two.pixelInset.width, two.pixelInset.height, 1280, 480);
 		two.pixelInset = new Rect(0, 0, Screen.width / guiControl.ydashval, Screen.width / guiControl.zval);
 		
 		three = GameObject.Find("three").guiTexture;
-		guiControl.buttoncalculations(three.gameObject.guiTexture.pixelInset.width, three.gameObject.guiTexture.pixelInset.height, 1280, 480);
+		guiControl.buttoncalculations(three.pixelInset.width, three.pixelInset.height, 1280, 480);
 		three.pixelInset = new Rect(0, 0, Screen.width / guiControl.ydashval, Screen.width / guiControl.zval);
 		
 		go = GameObject.Find("go").guiTexture;
-		guiControl.buttoncalculations(go.gameObject.guiTexture.pixelInset.width, go.gameObject.guiTexture.pixelInset.height, 1280, 480);
+		guiControl.buttoncalculations(go.pixelInset.width, go.pixelInset.height, 1280, 480);
 		go.pixelInset = new Rect(0, 0, Screen.width / guiControl.ydashval, Screen.width / guiControl.zval);
 		
 		iTween.MoveTo( go.gameObject,iTween.Hash("x",0.4,"time",0.1,"delay",3,"easetype","easeOutCirc","onComplete","ShakeComplete1","onCompleteTarget", gameObject));
