@@ -24,9 +24,9 @@ public class LevelFail : MonoBehaviour {
 
 	}
 	
-	void OnTriggerEnter (Collider waterCollider)
+	void OnTriggerEnter (Collider other)
 	{
-		if(waterCollider.gameObject.tag=="WaterEffect")
+		if(other.gameObject.tag=="WaterEffect")
 		{
             levelFailBool = true;
 			StartCoroutine(wait());
@@ -34,7 +34,7 @@ public class LevelFail : MonoBehaviour {
 		}
 		// A blast sets forcrashadd only if nothing has failed the level yet, so a blast after
 		// water leaves it unset.
-		if(waterCollider.gameObject.tag == "BlastEffect")
+		if(other.gameObject.tag == "BlastEffect")
 		{
             if(!levelFailBool)
 			{

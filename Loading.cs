@@ -39,8 +39,8 @@ public class Loading : MonoBehaviour {
         //rotate
         angle += 100 * Time.deltaTime;
         //loading Bar
-        float i = Application.GetStreamProgressForLevel(levelName);
-        if (min <= i)
+        float progress = Application.GetStreamProgressForLevel(levelName);
+        if (min <= progress)
         {
             min++;
         }

@@ -22,7 +22,7 @@ public class PausePages_old : MonoBehaviour
     GameObject closeBtn;
     GameObject levelhelp;
 	GameObject closeHelp;
-    bool lvlhelp;
+    bool menuOpen;
 
     float xval;
     float xdashval;
@@ -60,11 +60,10 @@ public class PausePages_old : MonoBehaviour
 	 
     void ButtonsFuntionality(Vector2 position)
     {
-        // Here lvlhelp marks the menu as open: it is set on open and cleared on close, which
-        // blocks reopening.
-        if (pausePageBtn.guiTexture.GetScreenRect().Contains(position)&&!lvlhelp)
+        // menuOpen is set on open and cleared on close, which blocks reopening.
+        if (pausePageBtn.guiTexture.GetScreenRect().Contains(position)&&!menuOpen)
         {
-            lvlhelp = true;
+            menuOpen = true;
             if (!mute.mute1)
             {
                 forpause = true;
@@ -76,7 +75,7 @@ public class PausePages_old : MonoBehaviour
             iTween.MoveTo(pausedown.gameObject, iTween.Hash("y", downmainposs.transform.position.y, "time", 1, "delay", 0.01, "easetype", "easeOutExpo")); 
             StartCoroutine("forpauses");
         }
-		if (retryBtn.guiTexture.GetScreenRect ().Contains (position) && lvlhelp) {
+		if (retryBtn.guiTexture.GetScreenRect ().Contains (position) && menuOpen) {
 			print ("retry button.......");
 			if (forpause) {
 				forpause = false;
@@ -104,7 +103,7 @@ public class PausePages_old : MonoBehaviour
         // Slides the panels back to their hidden positions and restores time and sound.
         if (closeBtn.guiTexture.GetScreenRect().Contains(position))
         {
-            lvlhelp = false;
+            menuOpen = false;
             StopCoroutine("forpauses");
             iTween.MoveTo(pauseup.gameObject, iTween.Hash("y", ppageupupposs.transform.position.y, "time", 1, "delay", 0.01, "easetype", "easeOutExpo"));
             iTween.MoveTo(pausedown.gameObject, iTween.Hash("y", downdownposs.transform.position.y, "time", 1, "delay", 0.01, "easetype", "easeOutExpo"));

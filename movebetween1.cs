@@ -13,7 +13,7 @@ public class movebetween1 : MonoBehaviour
     private Vector3 targetHeading;
     private int targetwaypoint;
     private Transform _transform;
-    float speed1 = 5;
+    float speed = 5;
     GameObject opp1, opp2, opp3, opp4;
     public float minspeed, maxspeed;
     int count;
@@ -33,17 +33,17 @@ public class movebetween1 : MonoBehaviour
         StartCoroutine(waitforawhile());
     }
     /// <summary>
-    /// The 7 s wait plus the 1 s first-invoke delay keeps speed1 at 50 until about 8 s after Start.
+    /// The 7 s wait plus the 1 s first-invoke delay keeps speed at 50 until about 8 s after Start.
     /// </summary>
     IEnumerator waitforawhile()
     {
-        speed1 = 50;
+        speed = 50;
         yield return new WaitForSeconds(7);
         InvokeRepeating("Changespeed", 1, 1);
     }
     void Changespeed()
     {
-        speed1 = Random.Range(minspeed, maxspeed);
+        speed = Random.Range(minspeed, maxspeed);
     }
     // Update is called once per frame
     void Update()
@@ -68,7 +68,7 @@ public class movebetween1 : MonoBehaviour
             }
 
             // MoveTowards stops exactly on the waypoint instead of passing it.
-            _transform.position = Vector3.MoveTowards(_transform.position, this.waypoints[targetwaypoint].position, Time.deltaTime * speed1);
+            _transform.position = Vector3.MoveTowards(_transform.position, this.waypoints[targetwaypoint].position, Time.deltaTime * speed);
         }
     }
     public void OnDrawGizmos()
