@@ -96,7 +96,7 @@ public class FlightMove : MonoBehaviour {
         if(currentAlitude > 190)
         {
             isTakenOff = true;
-            currentSpeed = 100f;
+            currentSpeed = maxSpeed;
         }
         // Runs after the altitude check, so holding Jump overrides the speed of 100.
         if (takeoff > 0)
