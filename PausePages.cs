@@ -91,7 +91,6 @@ public class PausePages : MonoBehaviour {
 
             lvlhelp = true;
             Time.timeScale = 0f;
-        } else {
         }
         // The menu starts hidden; the enabled checks in ButtonsFuntionality make hidden buttons
         // ignore clicks.
@@ -224,7 +223,6 @@ public class PausePages : MonoBehaviour {
                     Time.timeScale = 1f;
                 }
             }
-        } else {
         }
 
 
